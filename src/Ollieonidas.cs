@@ -1,0 +1,79 @@
+using UnityEngine;
+using System.Collections;
+
+public class Ollieonidas : MonoBehaviour {
+	
+	public AudioClip Idle1,Idle2,Look,Crash,CrowdPass;
+	bool IsAnimPlaying = false;
+	Gameplay gp;
+	SoundManager SM;
+	public GameObject Spear;
+	public ParticleSystem Rain;
+
+	void Start () {
+		GameConstant.IsSpecialcharacter = true;
+		Boat.ShoudDestroyBoat = true;
+
+		Rain.transform.parent = null;
+		SM = Camera.main.GetComponentInChildren<SoundManager>();
+		gp = Camera.main.GetComponent<Gameplay>();
+		gp.SendMessage("ShowGreenery");
+		gp.WaterBaseMaterial.color = new Color32(0,231,106,255);
+		gp.L2RLight.enabled = true;
+		gp.L2RLight.color = new Color32(255,255,255,255);
+		gp.L2RLight.intensity = 0.4f;
+		gp.L2RLightAngle.enabled = true;
+		gp.L2RLightAngle.color = new Color32(255,195,00,255);
+		gp.L2RLightAngle.intensity = 0.3f;
+		gp.R2LLightAngle.enabled = true;
+		gp.R2LLightAngle.color = new Color32(255,200,125,255);
+		gp.R2LLightAngle.intensity = 0.55f;
+		SM.PlayerCamLookSound = Look;
+    }
+	
+	void CharacterSound(){
+		if(!IsAnimPlaying && !Player.IsGameOver){
+			SM.SendMessage("PlayCharSound",Idle2);
+		}
+		// Rescheduling runs even while skipped, so the loop keeps polling until the object is
+		// destroyed.
+		Invoke("CharacterSound",Random.Range(5,15));
+	}
+	
+	void GameStarted(){
+		SM.SendMessage("playOlliRoyalKingBG");
+		// The first idle line waits 15 to 24 whole seconds, since the integer Range excludes 25.
+		Invoke("CharacterSound",Random.Range(15,25));
+	}
+	
+	IEnumerator CharacterAnim(){
+		IsAnimPlaying = true;
+		// The short waits stagger the flash, the Idle1 voice and the look sound instead of firing
+		// them together.
+		gp.SendMessage("CameraFlashAnim");
+		yield return new WaitForSeconds(0.1f);
+		SM.SendMessage("PlayCharSound",Idle1);
+		yield return new WaitForSeconds(0.4f);
+		SM.SendMessage("PlayCameraLookSound",1);
+		float animLength = animation["LookingCamera"].length;
+		animation["LookingCamera"].speed = 0.6f;
+		animation.Play("LookingCamera");
+		yield return new WaitForSeconds(animLength+1);
+		// The spear is shown only after the look, and nothing here hides it again.
+		Spear.SetActive(true);
+		animation.Play("LookingFront");
+		// IsAnimPlaying stays true, so no idle lines play after the first look animation.
+		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
+	}
+	
+	void PlayerCollided(){
+		animation.Stop();
+		animation.Play("LookingFront");
+		Invoke("StopBGSound",0.3f);
+	}
+	
+	void StopBGSound(){
+		SM.SendMessage("StopVoice");		
+	}
+
+}
