@@ -32,6 +32,12 @@ public class HUD2 : MonoBehaviour
 		}
 		HOTween.To(this.StoreHighlightBtn, 0.75f, new TweenParms().Prop("color", new PlugColor(new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, 0))).Ease(EaseType.Linear).Loops(-1, LoopType.Yoyo));
 		HOTween.To(this.CoinIconPlus, 1f, new TweenParms().Prop("localScale", new Vector3(1.5f, 1.5f, 1.5f), false).Ease(EaseType.EaseInOutCirc).Loops(-1, LoopType.Yoyo));
+		Everyplay.UploadDidComplete += this.HandleUploadDidComplete;
+	}
+
+	private void OnDestroy()
+	{
+		Everyplay.UploadDidComplete -= this.HandleUploadDidComplete;
 	}
 
 	private void OnApplicationFocus(bool IsPaused)
@@ -82,7 +88,7 @@ public class HUD2 : MonoBehaviour
 
 	private void AfterRestore()
 	{
-		Splash.LockedSimpleCharacters.Clear();
+		Splash.LockedCharacters.Clear();
 		Splash.LockedSpecialCharacters.Clear();
 		foreach (GameObject gameObject in this.SimpleCharacters)
 		{
@@ -92,7 +98,7 @@ public class HUD2 : MonoBehaviour
 			}
 			else
 			{
-				Splash.LockedSimpleCharacters.Add(gameObject);
+				Splash.LockedCharacters.Add(gameObject);
 			}
 			Splash.AllCharacters.Add(gameObject);
 		}
@@ -155,6 +161,7 @@ public class HUD2 : MonoBehaviour
 		this.BottomText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_PurchaseStarted");
 		this.BottomText.Commit();
 		HOTween.To(this.BottomPopup.transform, 0.5f, new TweenParms().Prop("localPosition", new Vector3(0f, 0f, -7f), false).Ease(EaseType.EaseOutCirc));
+		inAppPurchases.init();
 	}
 
 	private void OnBillingConnected(BillingResult result)
@@ -424,6 +431,7 @@ public class HUD2 : MonoBehaviour
 			{
 				GameConstant.SetBool("Vault", true);
 			}
+			this.RestoringOver(true);
 			return;
 		}
 		this.BottomText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_PurchaseFailed");
@@ -1654,8 +1662,6 @@ public class HUD2 : MonoBehaviour
 	}
 
 	public static HUD2 hudcamera;
-
-	private Base baseObject;
 
 	public Camera HUDCam;
 

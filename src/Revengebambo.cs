@@ -7,9 +7,6 @@ using Holoville.HOTween.Plugins.Core;
 using Holoville.HOTween.Plugins;
 using SmartLocalization;
 using SmartLocalization.Settings;
-using Unibill;
-using Uniject;
-using Unibill.Impl;
 
 /// <summary>
 /// Scene setup and voice handling for this character; other scripts reach it only through

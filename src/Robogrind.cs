@@ -7,9 +7,6 @@ using Holoville.HOTween.Plugins.Core;
 using Holoville.HOTween.Plugins;
 using SmartLocalization;
 using SmartLocalization.Settings;
-using Unibill;
-using Uniject;
-using Unibill.Impl;
 
 /// <summary>
 /// Same scene setup and voice pattern as the other boat characters, plus a head that blinks between

@@ -7,9 +7,6 @@ using Holoville.HOTween.Plugins.Core;
 using Holoville.HOTween.Plugins;
 using SmartLocalization;
 using SmartLocalization.Settings;
-using Unibill;
-using Uniject;
-using Unibill.Impl;
 
 /// <summary>
 /// Same scene setup as the others but with a slower look animation that is abandoned if the game

@@ -7,9 +7,6 @@ using Holoville.HOTween.Plugins.Core;
 using Holoville.HOTween.Plugins;
 using SmartLocalization;
 using SmartLocalization.Settings;
-using Unibill;
-using Uniject;
-using Unibill.Impl;
 
 /// <summary>
 /// Character using the green scene with shadows turned off on all three lights and a single idle

@@ -6,10 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Unibill;
-using Unibill.Impl;
 using UnityEngine;
-using Uniject;
 
 /// <summary>
 /// Ghost-themed character that replaces the crowd, crash and look sounds, restyles the crowd bases

@@ -7,7 +7,7 @@ using UnityEngine.Cloud.Analytics;
 using SmartLocalization;
 
 
-public class Splash1 : MonoBehaviour
+public class Splash : MonoBehaviour
 {
 	public static int TotalPlayCount;
 	

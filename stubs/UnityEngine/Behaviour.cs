@@ -1,0 +1,21 @@
+// Stand-in for Unity's Behaviour: a component that can be switched on and off.
+namespace UnityEngine
+{
+	public class Behaviour : Component
+	{
+		bool isEnabled = true;
+
+		public bool enabled
+		{
+			get { return isEnabled; }
+			set
+			{
+				if (isEnabled == value)
+					return;
+				isEnabled = value;
+				if (gameObject.activeInHierarchy && this is MonoBehaviour)
+					Engine.Call((MonoBehaviour)this, value ? "OnEnable" : "OnDisable");
+			}
+		}
+	}
+}

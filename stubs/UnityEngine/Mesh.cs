@@ -1,0 +1,7 @@
+// Stand-in for Unity's Mesh: a named placeholder.
+namespace UnityEngine
+{
+	public class Mesh : Object
+	{
+	}
+}
