@@ -12,6 +12,11 @@ public static class Commands
 		if (words.Length == 0)
 			return;
 		string argument = words.Length > 1 ? words[1] : string.Empty;
+		if (Scenes.Hud == null && words[0] != "wait" && words[0] != "character")
+		{
+			Debug.Log("the Gameplay scene hasn't loaded yet: wait");
+			return;
+		}
 		switch (words[0])
 		{
 			case "wait":
@@ -29,15 +34,19 @@ public static class Commands
 				break;
 			case "focus":
 				Engine.Focus(argument == "true");
+				Engine.RunFrame();
 				break;
 			case "coin":
 				Scenes.Player.SendMessage("OnTriggerEnter", Scenes.Coin);
+				Engine.RunFrame();
 				break;
 			case "crash":
 				Scenes.Player.SendMessage("OnCollisionEnter", new Collision(Scenes.Boat));
+				Engine.RunFrame();
 				break;
 			case "stunt":
 				Scenes.Player.SendMessage("PerformStunt");
+				Engine.RunFrame();
 				break;
 			case "character":
 				GameConstant.CurrentCharName = argument;
@@ -48,6 +57,7 @@ public static class Commands
 				break;
 			default:
 				Scenes.Hud.SendMessage(words[0]);
+				Engine.RunFrame();
 				break;
 		}
 	}
