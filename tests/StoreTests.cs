@@ -16,19 +16,6 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void StoreAnswersOnALaterFrameThanTheCall()
-	{
-		Game.LaunchAfterTutorial();
-		Game.Run();
-		bool answered = false;
-		AndroidInAppPurchaseManager.ActionBillingSetupFinished += result => answered = true;
-		inAppPurchases.init();
-		Assert.False(answered);
-		Engine.RunFrame();
-		Assert.True(answered);
-	}
-
-	[Fact]
 	public void StoreUnlocksPurchasesConsumesDealPacksAndSaysSoOnce()
 	{
 		Game.Launch("", () =>

@@ -32,12 +32,6 @@ namespace Holoville.HOTween
 			return this;
 		}
 
-		public TweenParms Loops(int loops)
-		{
-			this.loops = loops;
-			return this;
-		}
-
 		public TweenParms Loops(int loops, LoopType loopType)
 		{
 			this.loops = loops;
