@@ -169,8 +169,9 @@ public class PlayTests
 		Player.TotalCoinsCollected = 20;
 		Assert.DoesNotContain("[google play]", Game.Run("StuntIsOver", "crash", "wait 1.5"));
 		Game.Run("RestartLevel", "wait 1.5", "ShowAchievements", "PlayGame", "wait 1.5");
+		string text = Game.Run("StuntIsOver");
 		HUD2.Score = 350;
-		string text = Game.Run("StuntIsOver", "crash", "wait 1.5");
+		text += Game.Run("crash", "wait 1.5");
 		Assert.Contains("ACHIEVEMENT_ID_STUNTS_5", text);
 		Assert.DoesNotContain("ACHIEVEMENT_ID_STUNTS_10", text);
 		Assert.Contains("ACHIEVEMENT_ID_COINS_25", text);
