@@ -17,20 +17,9 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState state in states.Values)
-					if (state.playing)
-						return true;
-				return false;
-			}
-		}
-
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			states[newName] = new AnimationState { name = newName, length = clip.length };
+			states[newName] = new AnimationState { length = clip.length };
 			if (defaultClip == null)
 				defaultClip = newName;
 		}

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public class AnimationState
 	{
-		public string name { get; internal set; }
-
 		public float length { get; internal set; }
 
 		public float speed = 1f;

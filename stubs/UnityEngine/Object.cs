@@ -41,10 +41,5 @@ namespace UnityEngine
 		{
 			return base.GetHashCode();
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 }

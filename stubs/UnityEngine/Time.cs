@@ -8,7 +8,5 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 
 		public static float fixedDeltaTime { get { return Engine.FrameTime; } }
-
-		public static float time { get { return (float)Engine.Clock; } }
 	}
 }
