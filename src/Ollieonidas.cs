@@ -62,7 +62,7 @@ public class Ollieonidas : MonoBehaviour {
 		// The spear is shown only after the look, and nothing here hides it again.
 		Spear.SetActive(true);
 		animation.Play("LookingFront");
-		// IsAnimPlaying stays true, so no idle lines play after the first look animation.
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	

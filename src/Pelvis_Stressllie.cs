@@ -51,9 +51,8 @@ public class Pelvis_Stressllie : MonoBehaviour {
 
     void GameStarted()
     {
-        // No CharacterSound call is scheduled here, so idle voice lines never start for this
-        // character unless it is invoked elsewhere.
         SM.SendMessage("playJnnyChfPsycRckstrClbBG");
+        Invoke("CharacterSound", Random.Range(3, 5));
     }
 
     IEnumerator CharacterAnim()

@@ -4,19 +4,19 @@ using Xunit;
 public class CharacterTests
 {
 	[Theory]
-	[InlineData("NoSegRind", "ChineseBG", 40, 20, 20, null)]
-	[InlineData("Ollieonidas", "OlliRoyalKingBG", 0, 231, 106, "Greenery")]
-	[InlineData("Pelvis_Stressllie", "JnnyChfPsycRckstrClbBG", 0, 231, 106, "Greenery")]
-	[InlineData("Pigi", "CrcAntPgFreBG", 10, 185, 255, null)]
-	[InlineData("Poop", "BunnieEggPoopudBG", 10, 185, 255, null)]
-	[InlineData("Psyclestrong", "JnnyChfPsycRckstrClbBG", 105, 70, 43, "Sand")]
-	[InlineData("Puckman", "SportsBG", 126, 194, 231, "Snow")]
-	[InlineData("Revengebambo", "RamboIdle", 10, 185, 255, null)]
-	[InlineData("Robogrind", "RobogrindBG", 10, 185, 255, null)]
-	[InlineData("RoyalGun", "OlliRoyalKingBG", 10, 185, 255, null)]
-	[InlineData("Scarfaceplant", "ZmSkltonScrmrSkatnMumyScarBG", 0, 231, 106, "Greenery")]
-	[InlineData("Screamer", "ZmSkltonScrmrSkatnMumyScarBG", 40, 20, 20, "Greenery")]
-	public void CurrentCharacterThemesTheLevelPlaysItsMusicLooksAndReactsToTheCrash(string name, string music, int r, int g, int b, string scenery)
+	[InlineData("NoSegRind", "ChineseBG", 40, 20, 20, null, "Idle")]
+	[InlineData("Ollieonidas", "OlliRoyalKingBG", 0, 231, 106, "Greenery", "Idle2")]
+	[InlineData("Pelvis_Stressllie", "JnnyChfPsycRckstrClbBG", 0, 231, 106, "Greenery", "Idle")]
+	[InlineData("Pigi", "CrcAntPgFreBG", 10, 185, 255, null, "Idle")]
+	[InlineData("Poop", "BunnieEggPoopudBG", 10, 185, 255, null, "Idle")]
+	[InlineData("Psyclestrong", "JnnyChfPsycRckstrClbBG", 105, 70, 43, "Sand", "Idle")]
+	[InlineData("Puckman", "SportsBG", 126, 194, 231, "Snow", "Idle")]
+	[InlineData("Revengebambo", "RamboIdle", 10, 185, 255, null, "Idle")]
+	[InlineData("Robogrind", "RobogrindBG", 10, 185, 255, null, "Idle")]
+	[InlineData("RoyalGun", "OlliRoyalKingBG", 10, 185, 255, null, "Idle")]
+	[InlineData("Scarfaceplant", "ZmSkltonScrmrSkatnMumyScarBG", 0, 231, 106, "Greenery", "Idle")]
+	[InlineData("Screamer", "ZmSkltonScrmrSkatnMumyScarBG", 40, 20, 20, "Greenery", null)]
+	public void CurrentCharacterThemesTheLevelPlaysItsMusicLooksAndReactsToTheCrash(string name, string music, int r, int g, int b, string scenery, string idle)
 	{
 		Game.LaunchAfterTutorial("CurrentCharName = " + name + "\n");
 		Gameplay gameplay = Camera.main.GetComponent<Gameplay>();
@@ -30,6 +30,9 @@ public class CharacterTests
 		text += Game.Run("wait 14");
 		if (name != "Poop")
 			Assert.Contains("[anim] " + name + ": LookingCamera", text);
+		text += Game.Run("wait 25");
+		if (idle != null)
+			Assert.Contains("[sound] " + name + "." + idle, text);
 		text += Game.Run("crash", "wait 1");
 		Assert.True(Player.IsGameOver);
 		Assert.DoesNotContain("[error]", text);
