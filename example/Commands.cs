@@ -45,6 +45,11 @@ public static class Commands
 				Engine.RunFrame();
 				break;
 			case "stunt":
+				if (!Scenes.Hud.ToShowAfterStart[4].activeInHierarchy)
+				{
+					Debug.Log("the stunt button isn't shown");
+					break;
+				}
 				Scenes.Player.SendMessage("PerformStunt");
 				Engine.RunFrame();
 				break;

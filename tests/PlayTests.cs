@@ -112,7 +112,9 @@ public class PlayTests
 	public void StuntButtonBeforeTheMeterIsFullDoesNothing()
 	{
 		Game.LaunchAfterTutorial();
-		string text = Game.Run("PlayGame", "wait 2", "stunt", "wait 3");
+		Game.Run("PlayGame", "wait 2");
+		Scenes.Player.SendMessage("PerformStunt");
+		string text = Game.Run("wait 3");
 		Assert.DoesNotContain("Stunt", text);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(0, GameConstant.TotalCoins);

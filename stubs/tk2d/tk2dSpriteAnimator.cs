@@ -1,4 +1,4 @@
-// Stand-in for 2D Toolkit's tk2dSpriteAnimator: whether its sprite animation plays.
+// Stand-in for 2D Toolkit's tk2dSpriteAnimator: whether its sprite animation plays; starting it prints its name.
 using UnityEngine;
 
 public class tk2dSpriteAnimator : MonoBehaviour
@@ -8,6 +8,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	public void Play()
 	{
 		Playing = true;
+		Debug.Log("[fx] " + name);
 	}
 
 	public void Stop()
