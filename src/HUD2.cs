@@ -1617,7 +1617,7 @@ public class HUD2 : MonoBehaviour
 		{
 			GameConstant.IsEPRecordingOn = false;
 			GameConstant.IsEPVideoRecorded = true;
-			this.EPRecordText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_Stop");
+			this.EPRecordText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_Record");
 			this.EPRecordText.Commit();
 			Everyplay.StopRecording();
 			this.EPRecButton.SetSprite("Btn_Start");
@@ -1632,7 +1632,7 @@ public class HUD2 : MonoBehaviour
 		GameConstant.IsEPRecordingOn = true;
 		Debug.Log("start Recording");
 		this.EPRecButton.SetSprite("Btn_Stop");
-		this.EPRecordText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_Record");
+		this.EPRecordText.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Text_Stop");
 		this.EPRecordText.Commit();
 		Everyplay.StartRecording();
 	}

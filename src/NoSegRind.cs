@@ -57,10 +57,8 @@ public class NoSegRind : MonoBehaviour {
 			}else{
 				SM.SendMessage("PlayCharSound",Idle2);
 			}
-			// Rescheduling sits inside the check, so once the look animation starts or the game
-			// ends the idle loop stops for good.
-			Invoke("CharacterSound",Random.Range(3,5));
 		}
+		Invoke("CharacterSound",Random.Range(3,5));
 	}
 
 	void GameStarted(){
@@ -83,8 +81,7 @@ public class NoSegRind : MonoBehaviour {
 		animation["LookingCamera"].time = animLength;
 		animation.Play("LookingCamera");
 		yield return new WaitForSeconds(1f);
-		// IsAnimPlaying is never cleared here, so idle voice lines stay off after the first look
-		// animation.
+		IsAnimPlaying = false;
 		tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 

@@ -55,10 +55,8 @@ public AudioClip CrowdPass;
 		    {SM.SendMessage("PlayCharSound", Idle1);}
 		else
 	      {SM.SendMessage("PlayCharSound", Idle2);}
-		// Rescheduling only inside the check means the idle loop ends for good once the animation
-		// starts or the game is over.
-		Invoke("CharacterSound", UnityEngine.Random.Range(3,5));
 	}
+	Invoke("CharacterSound", UnityEngine.Random.Range(3,5));
 	}
 	
 	void GameStarted(){
@@ -82,6 +80,7 @@ public AudioClip CrowdPass;
 		// the front pose.
 		animation["LookingCamera"].time = animLength;  //should start at end of the clip
         animation.Play("LookingCamera");
+        IsAnimPlaying = false;
         tk2dCamera.Instance.SendMessage("ScheduleNextAnim");
 	}
 	
