@@ -40,9 +40,9 @@ public class HUD2 : MonoBehaviour
 		Everyplay.UploadDidComplete -= this.HandleUploadDidComplete;
 	}
 
-	private void OnApplicationFocus(bool IsPaused)
+	private void OnApplicationFocus(bool hasFocus)
 	{
-		if (!IsPaused && Gameplay.IsGameStarted && !Player.IsGameOver)
+		if (!hasFocus && Gameplay.IsGameStarted && !Player.IsGameOver)
 		{
 			this.IsGamePaused = true;
 			if (Everyplay.IsRecording())
@@ -92,7 +92,7 @@ public class HUD2 : MonoBehaviour
 		Splash.LockedSpecialCharacters.Clear();
 		foreach (GameObject gameObject in this.SimpleCharacters)
 		{
-			if (GameConstant.GetBool(gameObject.name.ToString()))
+			if (GameConstant.GetBool(gameObject.name))
 			{
 				Splash.UnlockedCharacters.Add(gameObject);
 			}
@@ -104,7 +104,7 @@ public class HUD2 : MonoBehaviour
 		}
 		foreach (GameObject gameObject2 in this.SpecialCharacters)
 		{
-			if (GameConstant.GetBool(gameObject2.name.ToString()))
+			if (GameConstant.GetBool(gameObject2.name))
 			{
 				Splash.UnlockedCharacters.Add(gameObject2);
 			}
@@ -130,7 +130,6 @@ public class HUD2 : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		this.ToHideAfterStart[2].SetActive(true);
 		this.FadeScreen.gameObject.SetActive(false);
-		yield break;
 	}
 
 	private void ShowSkateSmoke()
@@ -449,7 +448,7 @@ public class HUD2 : MonoBehaviour
 
 	private void ScheduleNextAnim()
 	{
-		base.Invoke("ShowCharacterAnimation", (float)UnityEngine.Random.Range(15, 25));
+		base.Invoke("ShowCharacterAnimation", UnityEngine.Random.Range(15, 25));
 	}
 
 	private void CalculateTime()
@@ -508,7 +507,7 @@ public class HUD2 : MonoBehaviour
 		base.StartCoroutine("ShowControls");
 		if (GameConstant.IsTutOver)
 		{
-			base.Invoke("ShowCharacterAnimation", (float)UnityEngine.Random.Range(4, 8));
+			base.Invoke("ShowCharacterAnimation", UnityEngine.Random.Range(4, 8));
 			base.InvokeRepeating("FillStuntBar", 0f, 0.2f);
 		}
 		else
@@ -520,7 +519,7 @@ public class HUD2 : MonoBehaviour
 
 	private void TUtorialEnded()
 	{
-		base.Invoke("ShowCharacterAnimation", (float)UnityEngine.Random.Range(4, 8));
+		base.Invoke("ShowCharacterAnimation", UnityEngine.Random.Range(4, 8));
 		base.InvokeRepeating("FillStuntBar", 0f, 0.2f);
 		base.InvokeRepeating("CalculateTime", 0f, 0.4f);
 		this.FadeScreen.gameObject.SetActive(false);
@@ -571,7 +570,6 @@ public class HUD2 : MonoBehaviour
 		{
 			this.ToShowAfterStart[3].SetActive(false);
 		}
-		yield break;
 	}
 
 	private IEnumerator GameIsOver()
@@ -623,7 +621,6 @@ public class HUD2 : MonoBehaviour
 				SA_Singleton<GooglePlayManager>.instance.SubmitScoreById("LEADERBOARD_ID_HIGH_SCORE", HUD2.Score);
 			}
 		}
-		yield break;
 	}
 
 	private void StopRecording()
@@ -1255,7 +1252,7 @@ public class HUD2 : MonoBehaviour
 		if (!this.GetCharacterScreen.activeSelf && HUD2.IsEveryplayVideoRecorded)
 		{
 			Everyplay.SetMetadata("Best_Score", GameConstant.HighScore.ToString());
-			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName.ToString());
+			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName);
 		}
 	}
 
@@ -1286,7 +1283,6 @@ public class HUD2 : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		AsyncOperation async = Application.LoadLevelAsync("Gameplay");
 		yield return async;
-		yield break;
 	}
 
 	private void OpenTwitterIxvalix()
@@ -1498,7 +1494,6 @@ public class HUD2 : MonoBehaviour
 		{
 			gameObject.SetActive(false);
 		}
-		yield break;
 	}
 
 	private IEnumerator ShowStuntButton()
@@ -1516,7 +1511,6 @@ public class HUD2 : MonoBehaviour
 		this.TutArrow.localRotation = Quaternion.Euler(0f, 0f, 0f);
 		HOTween.From(this.TutArrow, 0.5f, new TweenParms().Prop("localPosition", new Vector3(0.2f, 0f, 0f), true).Ease(EaseType.Linear).Loops(-1, LoopType.Yoyo));
 		HOTween.To(this.ToShowAfterStart[4].transform, 0.3f, new TweenParms().Prop("localPosition", new Vector3(0.3f, -0.22f, -2f), false).Ease(EaseType.Linear));
-		yield break;
 	}
 
 	private IEnumerator TutStuntPerformed()
@@ -1541,7 +1535,6 @@ public class HUD2 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		this.TUtorialEnded();
 		UnityEngine.Camera.main.SendMessage("RemoveTutObjects");
-		yield break;
 	}
 
 	private void ShowLeaderboard()
@@ -1623,7 +1616,7 @@ public class HUD2 : MonoBehaviour
 			this.EPRecButton.SetSprite("Btn_Start");
 			this.EPShareButton.gameObject.SetActive(true);
 			Everyplay.SetMetadata("Best_Score", GameConstant.HighScore.ToString());
-			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName.ToString());
+			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName);
 			Everyplay.ShowSharingModal();
 			AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_VIDEO_SHARED");
 			Adjust.trackEvent(adjustEvent);
@@ -1640,7 +1633,7 @@ public class HUD2 : MonoBehaviour
 	private void ShowEPVideos()
 	{
 		Everyplay.SetMetadata("Best_Score", GameConstant.HighScore.ToString());
-		Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName.ToString());
+		Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName);
 		Everyplay.Show();
 	}
 
@@ -1649,7 +1642,7 @@ public class HUD2 : MonoBehaviour
 		if (GameConstant.IsEPVideoRecorded)
 		{
 			Everyplay.SetMetadata("Best_Score", GameConstant.HighScore.ToString());
-			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName.ToString());
+			Everyplay.SetMetadata("Char_Name", GameConstant.CurrentCharName);
 			Everyplay.ShowSharingModal();
 			AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_VIDEO_SHARED");
 			Adjust.trackEvent(adjustEvent);
