@@ -88,13 +88,13 @@ public AudioClip CrowdPass;
 	yield return new WaitForSeconds(0.2f);
 		// Int Range(0,2) picks index 0 or 1 only, so GunFires needs at least two entries and any
 		// beyond the second are never used.
-		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], (0.15f),
+		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], 0.15f,
 		new TweenParms().Prop("color", new PlugColor(new Color32(255,255,255,255)), false).Ease(EaseType.Linear));
 		yield return new WaitForSeconds(0.25f);
-		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], (0.15f),
+		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], 0.15f,
 		new TweenParms().Prop("color", new PlugColor(new Color32(255,255,255,255)), false).Ease(EaseType.Linear));
 		yield return new WaitForSeconds(0.4f);
-		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], (0.15f),
+		HOTween.From(GunFires[UnityEngine.Random.Range(0,2)], 0.15f,
 		new TweenParms().Prop("color", new PlugColor(new Color32(255,255,255,255)), false).Ease(EaseType.Linear));
 	
 	}

@@ -78,20 +78,20 @@ public class Screamer : MonoBehaviour {
 	SM.SendMessage("playZmSkltonScrmrSkatnMumyScarBG");
 	 // Relative tweens move each ghost 6 units along -x and restart forever; the different
 	 // durations keep them out of step. GhostCharacters needs five entries.
-	 HOTween.To(GhostCharacters[0].transform, 7, new TweenParms().Prop("localPosition", new PlugVector3X((-6)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
-	 HOTween.To(GhostCharacters[1].transform, 6, new TweenParms().Prop("localPosition", new PlugVector3X((-6)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
-	 HOTween.To(GhostCharacters[2].transform, 8, new TweenParms().Prop("localPosition", new PlugVector3X((-6)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
-	 HOTween.To(GhostCharacters[3].transform, 7, new TweenParms().Prop("localPosition", new PlugVector3X((-6)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
-	 HOTween.To(GhostCharacters[4].transform, 9, new TweenParms().Prop("localPosition", new PlugVector3X((-6)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
+	 HOTween.To(GhostCharacters[0].transform, 7, new TweenParms().Prop("localPosition", new PlugVector3X(-6), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
+	 HOTween.To(GhostCharacters[1].transform, 6, new TweenParms().Prop("localPosition", new PlugVector3X(-6), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
+	 HOTween.To(GhostCharacters[2].transform, 8, new TweenParms().Prop("localPosition", new PlugVector3X(-6), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
+	 HOTween.To(GhostCharacters[3].transform, 7, new TweenParms().Prop("localPosition", new PlugVector3X(-6), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
+	 HOTween.To(GhostCharacters[4].transform, 9, new TweenParms().Prop("localPosition", new PlugVector3X(-6), true).Ease(EaseType.Linear).Loops(-1, LoopType.Restart));
 	 // Bobs the model 0.05 units up and back down each second, without end.
-	 HOTween.To(CharacterModel, 1, new TweenParms().Prop("localPosition", new PlugVector3Y((0.05f)), true).Ease(EaseType.Linear).Loops(-1, LoopType.Yoyo));
+	 HOTween.To(CharacterModel, 1, new TweenParms().Prop("localPosition", new PlugVector3Y(0.05f), true).Ease(EaseType.Linear).Loops(-1, LoopType.Yoyo));
 	}
 	
 	IEnumerator CharacterAnim(){
 	SM.SendMessage("PlayCameraLookSound",1);
 	// Puts the mask 10 units ahead of the camera, then tweens it to z = -1 over 0.8 seconds.
 	GhostMask.localPosition = new Vector3(0,0,10);
-	HOTween.To(GhostMask.transform, 0.8f, new TweenParms().Prop("localPosition", new PlugVector3Z((-1)), false).Ease(EaseType.Linear));
+	HOTween.To(GhostMask.transform, 0.8f, new TweenParms().Prop("localPosition", new PlugVector3Z(-1), false).Ease(EaseType.Linear));
 	
 	
 	   	animation["LookingCamera"].speed = 0.6f;

@@ -84,7 +84,7 @@ public class Splash : MonoBehaviour
         foreach(GameObject normalChar in NormalCharacters)
         {
             
-            if(GameConstant.GetBool(normalChar.name.ToString()))
+            if(GameConstant.GetBool(normalChar.name))
             {
                 UnlockedCharacters.Add(normalChar);
             }
@@ -98,7 +98,7 @@ public class Splash : MonoBehaviour
         foreach(GameObject specialChar in SpecialCharacters)
         {
             
-            if(GameConstant.GetBool(specialChar.name.ToString()))
+            if(GameConstant.GetBool(specialChar.name))
             {
                 UnlockedCharacters.Add(specialChar);
             }
@@ -112,7 +112,7 @@ public class Splash : MonoBehaviour
         foreach(GameObject skateBoard in Skateboards)
         {
             
-            if(GameConstant.GetBool(skateBoard.name.ToString()))
+            if(GameConstant.GetBool(skateBoard.name))
             {
                 UnlockedSkateboards.Add(skateBoard);
             }

@@ -523,7 +523,7 @@ public class inAppPurchases : MonoBehaviour
                 AndroidInAppPurchaseManager.instance.consume(BuyDealPack5);
             }            
 
-            (tk2dCamera.Instance as MonoBehaviour).SendMessage("AfterRestore");  
+            tk2dCamera.Instance.SendMessage("AfterRestore");  
             
             
             SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("Restore Purcase", "Status", "Success", 0L); 
